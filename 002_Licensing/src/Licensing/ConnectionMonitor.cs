@@ -1,0 +1,13 @@
+using log4net;
+
+namespace Licensing
+{
+	public class ConnectionMonitor
+	{
+		private static readonly ILog logger = LanmeRia.Logging.GetMethodLogger();
+
+		public ConnectionMonitor()
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace Licensing
+{
+	public class PlaceholderType
+	{
+		public PlaceholderType()
+		{
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace IntercomClient
+{
+	public class AppServices
+	{
+		public static IWindowHost Host;
+	}
+}
