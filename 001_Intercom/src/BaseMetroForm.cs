@@ -1,4 +1,5 @@
 using DevComponents.DotNetBar.Metro;
+using IntercomClient;
 
 namespace Intercom
 {
@@ -9,15 +10,17 @@ namespace Intercom
         public bool StartMinimized = true;
         public bool RestoreOnActivate = true;
 
+        protected internal IWindowHost myParent;
+
         public BaseMetroForm()
         {
             InitializeComponent();
-            // Gives a non-null host only when the derived form itself implements AppHost, as
+            // Gives a non-null host only when the derived form itself implements IWindowHost, as
             // IntercomClient does.
-            myParent = this as AppHost;
+            myParent = this as IWindowHost;
         }
 
-        public BaseMetroForm(AppHost e)
+        public BaseMetroForm(IWindowHost e)
         {
             InitializeComponent();
             myParent = e;

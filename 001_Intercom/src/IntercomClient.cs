@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Net;
 using LanmeRia;
 using IntercomCommon;
+using IntercomClient;
 using System.Diagnostics;
 using System.Drawing;
 using Microsoft.Win32;
@@ -17,7 +18,7 @@ using Intercom.NativeMessaging;
 namespace Intercom
 {
     // main tool form
-    public partial class IntercomClient : BaseMetroForm, AppHost
+    public partial class IntercomClient : BaseMetroForm, IWindowHost
     {
         /// <summary>
         /// Windows sends this only to windows registered for session notifications.
@@ -52,7 +53,7 @@ namespace Intercom
             try
             {
                 // Registered before loading and logging so later steps can reach this instance.
-                HostRegistry.Instance = this;
+                AppServices.Host = this;
                 mainModel = MainConfig.CoreLoad(true);
                 string startpath = string.Empty;
 
@@ -67,7 +68,7 @@ namespace Intercom
                 ValidateSettings();                        // protect from bogus settings
 
                 Logging.StartLogging(
-                    UiRegistry.Instance,
+                    AppServices.Host,
                     "Intercom",
                     mainModel.TraceLevel,
                     mainModel.LogLevel,

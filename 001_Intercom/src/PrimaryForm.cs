@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using LanmeRia;
+using IntercomClient;
 using log4net;
 
 namespace Intercom
@@ -11,10 +12,12 @@ namespace Intercom
         public bool ShowOnStartup = true;
         public bool AllowResize = true;
 
+        protected internal IWindowHost myParent;
+
         /// <summary>
         /// Sets myParent to the given host; the parameterless overload below never assigns it.
         /// </summary>
-        public PrimaryForm(AppHost e)
+        public PrimaryForm(IWindowHost e)
         {
             InitializeComponent();
             myParent = e;

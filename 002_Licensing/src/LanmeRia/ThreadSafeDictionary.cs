@@ -211,7 +211,12 @@ namespace LanmeRia
 
 		public virtual IEnumerator<KeyValuePair<TKey, TValue>> GetEnumerator()
 		{
-			throw new NotSupportedException("TODO: Implement this");
+			List<KeyValuePair<TKey, TValue>> result;
+			using (new ReadLockScope(theLock))
+			{
+				result = new List<KeyValuePair<TKey, TValue>>(dict);
+			}
+			return result.GetEnumerator();
 		}
 
 		#endregion
@@ -220,7 +225,7 @@ namespace LanmeRia
 
 		IEnumerator IEnumerable.GetEnumerator()
 		{
-			throw new NotSupportedException("TODO: Implement this");
+			return GetEnumerator();
 		}
 
 		#endregion

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Reflection;
 using IntercomClient;
+using Licensing;
 
 namespace IntercomCommon
 {
@@ -9,6 +10,10 @@ namespace IntercomCommon
 	/// </summary>
 	public class AppConstants : ConstantsBase
 	{
+		public static string URL_GUIDE;
+		public static string URL_APP;
+		public static string URL_LIC_SERVICE;
+
 		public AppConstants()
 		{
 			AllConstants = new Dictionary<string, object>();
@@ -26,9 +31,9 @@ namespace IntercomCommon
 
 		static AppConstants()
 		{
-			URL_GUIDE = StringTable.Get(962);
-			URL_APP = StringTable.Get(1011);
-			URL_LIC_SERVICE = StringTable.Get(1058);
+			URL_GUIDE = ResourceStrings.Get(962);
+			URL_APP = ResourceStrings.Get(1011);
+			URL_LIC_SERVICE = ResourceStrings.Get(1058);
 		}
 
 		public string GetConstant(string constName)

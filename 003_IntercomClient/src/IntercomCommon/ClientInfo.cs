@@ -1,0 +1,9 @@
+using System;
+
+namespace IntercomCommon
+{
+	[Serializable]
+	public class ClientInfo
+	{
+	}
+}
