@@ -32,7 +32,7 @@ namespace Intercom
         /// Replaces each bogus setting with its default: a level name that is not a level, a log size
         /// outside 1 to 1024 MB, a port outside 1 to 65535.
         /// </summary>
-        private void ValidateSettings()
+        internal void ValidateSettings()
         {
             MainConfig defaults = new MainConfig();
             LevelMap levels = LogManager.GetRepository().LevelMap;
@@ -121,7 +121,7 @@ namespace Intercom
             form.FormBorderStyle = sizeable ? FormBorderStyle.Sizable : FormBorderStyle.FixedSingle;
             form.MaximizeBox = maximizeFormEnable;
             form.MaximumSize = new Size(maxWidth, maxHeight);
-            form.Width = width;
+            form.Width = Math.Min(width, maxWidth);
             TrackForm(form);
             form.Show();
         }
