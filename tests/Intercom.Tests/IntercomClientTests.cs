@@ -191,5 +191,18 @@ namespace Intercom.Tests
                 Assert.Equal((int)FormWindowState.Normal, host.GetState());
             }
         }
+
+        [Fact]
+        public void TheFormsKeepTheHostTheyAreGiven()
+        {
+            using (SessionClient host = Start(new MainConfig()))
+            using (PrimaryForm primary = new PrimaryForm(host))
+            using (BaseMetroForm metro = new BaseMetroForm(host))
+            {
+                Assert.Same(host, primary.myParent);
+                Assert.Same(host, metro.myParent);
+                Assert.Same(host, host.myParent);
+            }
+        }
     }
 }
