@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using Newtonsoft.Json;
 
@@ -16,7 +15,7 @@ namespace Intercom
 
         internal static string SettingsPath
         {
-            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Intercom", "settings.json"); }
+            get { return Path.Combine(Licensing.FileHelper.bka(), "Intercom", "settings.json"); }
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using System;
 using System.Diagnostics;
 using System.IO;
 using System.Runtime.CompilerServices;
@@ -45,7 +44,7 @@ namespace LanmeRia
 			layout.ActivateOptions();
 			RollingFileAppender file = new RollingFileAppender
 			{
-				File = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), appName, appName + ".log"),
+				File = Path.Combine(Licensing.FileHelper.bka(), appName, appName + ".log"),
 				AppendToFile = true,
 				RollingStyle = RollingFileAppender.RollingMode.Size,
 				MaximumFileSize = logMaxMB + "MB",
