@@ -1,9 +1,11 @@
 extern alias SelfUpdate;
 
+using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using Ionic.Zip;
 using Microsoft.CSharp;
@@ -68,6 +70,24 @@ namespace Intercom.Tests
         }
 
         [Fact]
+        public void AZipThatFailsToUnpackInstallsNothingAndStartsNothing()
+        {
+            PrepareUpdate(new Dictionary<string, string>());
+            string zipPath = Path.Combine(Folder, "source", "app.zip");
+            byte[] zip = File.ReadAllBytes(zipPath);
+            // The last byte of readme.txt's data, just before the central directory.
+            zip[Encoding.GetEncoding(28591).GetString(zip).IndexOf("PK\u0001\u0002", StringComparison.Ordinal) - 1] ^= 0xFF;
+            File.WriteAllBytes(zipPath, zip);
+            using (fMain form = new fMain(new[] { program }))
+            {
+                form.Show();
+                Assert.True(Pump(() => form.IsDisposed, 60));
+            }
+            Assert.Empty(Directory.GetFileSystemEntries(program));
+            Assert.Equal(1, MessageBoxes);
+        }
+
+        [Fact]
         public void ARunningProgramInAppsToKillHoldsTheUpdateUntilRetryFindsItEnded()
         {
             string holder = Path.Combine(Folder, "holdupd");
@@ -88,9 +108,15 @@ namespace Intercom.Tests
             Assert.True(File.Exists(Path.Combine(program, "readme.txt")));
         }
 
-        [Fact]
-        public void WithoutAnUpdateInfoFileItWarnsAndClosesWithoutDownloading()
+        [Theory]
+        [InlineData(null)]
+        [InlineData("{ \"AppTitle\": ")]
+        public void WithoutAReadableUpdateInfoFileItWarnsAndClosesWithoutDownloading(string updateInfo)
         {
+            if (updateInfo != null)
+            {
+                File.WriteAllText(Path.Combine(Folder, "28259"), updateInfo);
+            }
             using (fMain form = new fMain(new[] { program }))
             {
                 Assert.Equal(1, MessageBoxes);

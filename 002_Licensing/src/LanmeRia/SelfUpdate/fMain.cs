@@ -98,6 +98,7 @@ namespace LanmeRia.SelfUpdate
             catch (Exception e)
             {
                 MessageHelper.bpr(ResourceStrings.rv(29107), e);
+                this.bDoNotDownload = true;
             }
         }
 
@@ -120,7 +121,10 @@ namespace LanmeRia.SelfUpdate
                 {
                     if (proc.HasExited)
                     {
-                        Process.Start(Path.Combine(this.folderProgramFilesForApp, this.m_Info.MainEXE));
+                        if (this.m_bLaunchAtFinish)
+                        {
+                            Process.Start(Path.Combine(this.folderProgramFilesForApp, this.m_Info.MainEXE));
+                        }
                         return;
                     }
 
@@ -204,6 +208,7 @@ namespace LanmeRia.SelfUpdate
             catch (Exception ex)
             {
                 log.ErrorFormat(ResourceStrings.rv(25706), ex);
+                bProceedWithDownload = false;
                 UiThread.rs(this.lblStatus, () => MessageBox.Show(String.Format(ResourceStrings.rv(38507), ex.Message)));
             }
             try
@@ -418,6 +423,7 @@ namespace LanmeRia.SelfUpdate
             {
                 log.ErrorFormat(ResourceStrings.rv(14090), ex.ToString());
                 UiThread.rs(this.lblStatus, () => MessageBox.Show(String.Format(ResourceStrings.rv(38719), ex)));
+                throw;
             }
         }
 
