@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
 using IntercomCommon;
@@ -35,11 +37,18 @@ namespace Intercom.Tests
         }
 
         [Fact]
-        public void ThreadSafeDictionaryReplacesRemovesIfPresentAndEnumeratesACopy()
+        public void ThreadSafeDictionaryReplacesRemovesIfPresentEnumeratesACopyAndSurvivesSerialization()
         {
             ThreadSafeDictionary<string, int> dict = new ThreadSafeDictionary<string, int> { { "a", 1 }, { "b", 2 } };
             dict.AddOrReplace("a", 10);
             dict.AddOrReplace("z", 26);
+            BinaryFormatter formatter = new BinaryFormatter();
+            using (MemoryStream stream = new MemoryStream())
+            {
+                formatter.Serialize(stream, dict);
+                stream.Position = 0;
+                dict = (ThreadSafeDictionary<string, int>)formatter.Deserialize(stream);
+            }
             Assert.Equal(10, dict["a"]);
             dict.RemoveKeyIfPresent("b");
             dict.RemoveKeyIfPresent("b");

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using System.Threading;
 using log4net;
 using log4net.Core;
@@ -236,5 +237,11 @@ namespace LanmeRia
 		[NonSerialized] private ReaderWriterLockSlim theLock = LockManager.Create(LockRecursionPolicy.NoRecursion);
 
 		#endregion
+
+		[OnDeserialized]
+		private void OnDeserialized(StreamingContext context)
+		{
+			theLock = LockManager.Create(LockRecursionPolicy.NoRecursion);
+		}
 	}
 }
