@@ -132,6 +132,10 @@ namespace Intercom
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                controlFont.Dispose();
+            }
             base.Dispose(disposing);
         }
         #endregion
