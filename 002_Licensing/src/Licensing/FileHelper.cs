@@ -1,13 +1,10 @@
 using System;
-using System.IO;
-using log4net;
+using LanmeRia.SelfUpdate;
 
 namespace Licensing
 {
 	public static class FileHelper
 	{
-		private static readonly ILog logger = LanmeRia.Logging.GetMethodLogger();
-
 		/// <summary>
 		/// The user's local application data folder.
 		/// </summary>
@@ -21,16 +18,7 @@ namespace Licensing
 		/// </summary>
 		public static bool bkd(string path)
 		{
-			try
-			{
-				File.Delete(path);
-				return true;
-			}
-			catch (Exception ex)
-			{
-				logger.WarnFormat("Could not delete {0}: {1}", path, ex.Message);
-				return false;
-			}
+			return fMain.SafeDelete(path);
 		}
 	}
 }
