@@ -15,7 +15,7 @@ namespace Intercom
 
         internal static string SettingsPath
         {
-            get { return Path.Combine(Licensing.FileHelper.bka(), "Intercom", "settings.json"); }
+            get { return Path.Combine(Licensing.FileHelper.GetLocalAppDataFolder(), "Intercom", "settings.json"); }
         }
 
         /// <summary>

@@ -44,7 +44,7 @@ namespace LanmeRia
 			layout.ActivateOptions();
 			RollingFileAppender file = new RollingFileAppender
 			{
-				File = Path.Combine(Licensing.FileHelper.bka(), appName, appName + ".log"),
+				File = Path.Combine(Licensing.FileHelper.GetLocalAppDataFolder(), appName, appName + ".log"),
 				AppendToFile = true,
 				RollingStyle = RollingFileAppender.RollingMode.Size,
 				MaximumFileSize = logMaxMB + "MB",

@@ -15,7 +15,7 @@ namespace Licensing
 		/// <summary>
 		/// The updater's hook on the download address; none is set, so the address passes on as it is.
 		/// </summary>
-		public static void bmq(ref string url)
+		public static void AdjustDownloadUrl(ref string url)
 		{
 			logger.InfoFormat("Download address {0}", url);
 		}
@@ -24,7 +24,7 @@ namespace Licensing
 		/// The updater's hook on the download address for an update into folder; none is set, so
 		/// the address passes on as it is.
 		/// </summary>
-		internal static void bmv(LanmeRia.SelfUpdate.SelfUpdateInfo info, string folder, ref string url)
+		internal static void AdjustDownloadUrl(LanmeRia.SelfUpdate.SelfUpdateInfo info, string folder, ref string url)
 		{
 			logger.InfoFormat("Download address {0} for {1} into {2}", url, info.AppTitle, folder);
 		}

@@ -8,7 +8,7 @@ namespace Licensing
 		/// <summary>
 		/// The user's local application data folder.
 		/// </summary>
-		public static string bka()
+		public static string GetLocalAppDataFolder()
 		{
 			return Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 		}
@@ -16,7 +16,7 @@ namespace Licensing
 		/// <summary>
 		/// Deletes the file: true when it is gone or was never there, false when it could not be deleted.
 		/// </summary>
-		public static bool bkd(string path)
+		public static bool DeleteFile(string path)
 		{
 			return fMain.SafeDelete(path);
 		}

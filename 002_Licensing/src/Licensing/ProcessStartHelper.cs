@@ -7,7 +7,7 @@ namespace Licensing
 		/// <summary>
 		/// Readies the start info to run the program elevated.
 		/// </summary>
-		public static void arf(ProcessStartInfo startInfo)
+		public static void SetElevated(ProcessStartInfo startInfo)
 		{
 			startInfo.UseShellExecute = true;
 			startInfo.Verb = "runas";

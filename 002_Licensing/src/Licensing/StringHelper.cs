@@ -15,7 +15,7 @@ namespace Licensing
 		/// <summary>
 		/// s less its last count characters, as a program's file name less ".exe".
 		/// </summary>
-		public static string ale(string s, int count)
+		public static string RemoveLast(string s, int count)
 		{
 			return s.Length > count ? s.Substring(0, s.Length - count) : string.Empty;
 		}
@@ -23,7 +23,7 @@ namespace Licensing
 		/// <summary>
 		/// True when a and b are equal, ignoring case.
 		/// </summary>
-		public static bool alr(string a, string b)
+		public static bool EqualsIgnoreCase(string a, string b)
 		{
 			return string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
 		}
@@ -31,7 +31,7 @@ namespace Licensing
 		/// <summary>
 		/// True when a contains b, ignoring case.
 		/// </summary>
-		public static bool alo(string a, string b)
+		public static bool ContainsIgnoreCase(string a, string b)
 		{
 			return a.IndexOf(b, StringComparison.OrdinalIgnoreCase) >= 0;
 		}

@@ -8,7 +8,7 @@ namespace Licensing
 		/// <summary>
 		/// Runs the action on the control's thread and waits for it.
 		/// </summary>
-		public static void rs(Control control, Action action)
+		public static void Invoke(Control control, Action action)
 		{
 			control.Invoke(action);
 		}
@@ -16,7 +16,7 @@ namespace Licensing
 		/// <summary>
 		/// Posts the action to the control's thread and returns.
 		/// </summary>
-		public static void rt(Control control, Action action)
+		public static void BeginInvoke(Control control, Action action)
 		{
 			control.BeginInvoke(action);
 		}

@@ -54,7 +54,7 @@ namespace LanmeRia.SelfUpdate
                 this.pbMain.Style = ProgressBarStyle.Marquee;
                 this.folderProgramFilesForApp = args[0];
                 string text = string.Empty;
-                string path = string.Format(ResourceStrings.rv(28259), FileHelper.bka());
+                string path = string.Format(ResourceStrings.rv(28259), FileHelper.GetLocalAppDataFolder());
 
                 Trace.WriteLine(ResourceStrings.rv(28292) + path);
                 if (File.Exists(path))
@@ -70,7 +70,7 @@ namespace LanmeRia.SelfUpdate
                 }
                 if (this.m_Info == null)
                 {
-                    MessageHelper.bpq(ResourceStrings.rv(28445));
+                    MessageHelper.ShowWarning(ResourceStrings.rv(28445));
                     this.bDoNotDownload = true;
                     return;
                 }
@@ -90,14 +90,14 @@ namespace LanmeRia.SelfUpdate
                 }
                 else if (!IsWritable(this.folderProgramFilesForApp))
                 {
-                    MessageHelper.bpq(ResourceStrings.rv(28923));
+                    MessageHelper.ShowWarning(ResourceStrings.rv(28923));
                     this.bDoNotDownload = true;
                 }
                 log.InfoFormat(ResourceStrings.rv(29012), this.m_bLaunchAtFinish, this.bDoNotDownload);
             }
             catch (Exception e)
             {
-                MessageHelper.bpr(ResourceStrings.rv(29107), e);
+                MessageHelper.ShowError(ResourceStrings.rv(29107), e);
                 this.bDoNotDownload = true;
             }
         }
@@ -111,7 +111,7 @@ namespace LanmeRia.SelfUpdate
                 proc.StartInfo.FileName = thisExePath;
                 proc.StartInfo.Arguments = string.Format(ResourceStrings.rv(25240), this.folderProgramFilesForApp);
                 proc.StartInfo.UseShellExecute = true;
-                ProcessStartHelper.arf(proc.StartInfo);
+                ProcessStartHelper.SetElevated(proc.StartInfo);
 
                 bool procStartSuccess;
                 procStartSuccess = proc.Start();
@@ -139,7 +139,7 @@ namespace LanmeRia.SelfUpdate
             {
                 
                 log.ErrorFormat(ResourceStrings.rv(25374), e.ToString());
-                MessageHelper.bpq(ResourceStrings.rv(25431), e.Message);
+                MessageHelper.ShowWarning(ResourceStrings.rv(25431), e.Message);
             }
 
         }
@@ -165,8 +165,8 @@ namespace LanmeRia.SelfUpdate
             bool bProceedWithDownload = true;
 
             string urlToLanmeRiaEXE = string.Format(this.m_Info.UpdateURL, this.m_Info.MajorVer);
-            CallbackHolder.bmq(ref urlToLanmeRiaEXE);
-            CallbackHolder.bmv(this.m_Info, folderProgramFilesForApp, ref urlToLanmeRiaEXE);
+            CallbackHolder.AdjustDownloadUrl(ref urlToLanmeRiaEXE);
+            CallbackHolder.AdjustDownloadUrl(this.m_Info, folderProgramFilesForApp, ref urlToLanmeRiaEXE);
             log.InfoFormat(ResourceStrings.rv(13957), urlToLanmeRiaEXE);
 
             try
@@ -174,12 +174,12 @@ namespace LanmeRia.SelfUpdate
                 bProceedWithDownload = this.EnsureNoProcessesRunning();
                 if (bProceedWithDownload)
                 {
-                    string zipPath = Path.Combine(FileHelper.bka(), this.m_Info.ZipName);
+                    string zipPath = Path.Combine(FileHelper.GetLocalAppDataFolder(), this.m_Info.ZipName);
                     log.InfoFormat(ResourceStrings.rv(25648), zipPath);
-                    string userLocalAppDataPath = FileHelper.bka();
+                    string userLocalAppDataPath = FileHelper.GetLocalAppDataFolder();
                     if (File.Exists(zipPath))
                     {
-                        FileHelper.bkd(zipPath);
+                        FileHelper.DeleteFile(zipPath);
                     }
                     this.DownloadFile(urlToLanmeRiaEXE, zipPath);
 
@@ -191,7 +191,7 @@ namespace LanmeRia.SelfUpdate
                             // The Extract() call extracts the file to the specified directory
                             log.InfoFormat(ResourceStrings.rv(25679), e.FileName);
                             e.Extract(userLocalAppDataPath, ExtractExistingFileAction.OverwriteSilently);
-                            UiThread.rs(this.lblStatus, () => this.lblStatus.Text = string.Format(ResourceStrings.rv(38468), e.FileName));
+                            UiThread.Invoke(this.lblStatus, () => this.lblStatus.Text = string.Format(ResourceStrings.rv(38468), e.FileName));
 
                             Thread.Sleep(200);
                         }
@@ -201,7 +201,7 @@ namespace LanmeRia.SelfUpdate
                 {
                     if (!m_Abort)
                     { 
-                        UiThread.rs(this.lblStatus, () => MessageHelper.bpq(ResourceStrings.rv(27649)));
+                        UiThread.Invoke(this.lblStatus, () => MessageHelper.ShowWarning(ResourceStrings.rv(27649)));
                     }
                 }
             }
@@ -209,14 +209,14 @@ namespace LanmeRia.SelfUpdate
             {
                 log.ErrorFormat(ResourceStrings.rv(25706), ex);
                 bProceedWithDownload = false;
-                UiThread.rs(this.lblStatus, () => MessageBox.Show(String.Format(ResourceStrings.rv(38507), ex.Message)));
+                UiThread.Invoke(this.lblStatus, () => MessageBox.Show(String.Format(ResourceStrings.rv(38507), ex.Message)));
             }
             try
             {
                 if (bProceedWithDownload)
                 {
 
-                    string theTempFolder = Path.Combine(FileHelper.bka(), this.m_Info.ZipFolder);
+                    string theTempFolder = Path.Combine(FileHelper.GetLocalAppDataFolder(), this.m_Info.ZipFolder);
                     DirectoryInfo diTo;
                     diTo = new DirectoryInfo(theTempFolder);
                     FileInfo[] files = diTo.GetFiles();
@@ -228,8 +228,8 @@ namespace LanmeRia.SelfUpdate
 
                     SafeDeleteFolder(theTempFolder);
 
-                    UiThread.rs(this.lblStatus, () => this.lblStatus.Text = string.Format(ResourceStrings.rv(27795), this.m_Info.AppTitle));
-                    UiThread.rs(this.lblStatus, () => this.lblStatus.Refresh());
+                    UiThread.Invoke(this.lblStatus, () => this.lblStatus.Text = string.Format(ResourceStrings.rv(27795), this.m_Info.AppTitle));
+                    UiThread.Invoke(this.lblStatus, () => this.lblStatus.Refresh());
 
                     Thread.Sleep(2000);
                     if (this.m_bLaunchAtFinish)
@@ -243,18 +243,18 @@ namespace LanmeRia.SelfUpdate
             catch (Exception ex)
             {
                 log.ErrorFormat(ResourceStrings.rv(25841), ex);
-                UiThread.rs(this.lblStatus, () => MessageBox.Show(string.Format(ResourceStrings.rv(38570), ex)));
+                UiThread.Invoke(this.lblStatus, () => MessageBox.Show(string.Format(ResourceStrings.rv(38570), ex)));
             }
 
             log.InfoFormat(ResourceStrings.rv(25892));
-            UiThread.rs(this.lblStatus, () => this.Close());
+            UiThread.Invoke(this.lblStatus, () => this.Close());
         }
 
         private bool EnsureNoProcessesRunning()
         {
             bool bProceedWithDownload = false;
 
-            UiThread.rs(this.lblStatus, () => this.lblStatus.Text = ResourceStrings.rv(27874));
+            UiThread.Invoke(this.lblStatus, () => this.lblStatus.Text = ResourceStrings.rv(27874));
             Thread.Sleep(3000);
 
             do {
@@ -274,17 +274,17 @@ namespace LanmeRia.SelfUpdate
                     string msg = string.Format(ResourceStrings.rv(25970), 
                         this.m_Info.AppTitle, ResourceStrings.rv(26194));
                     log.WarnFormat(msg);
-                    UiThread.rs(this.lblStatus, () => this.lblStatus.Text = msg);
+                    UiThread.Invoke(this.lblStatus, () => this.lblStatus.Text = msg);
                 }
                 else
                 {
                     string msgTryAgain = string.Format(ResourceStrings.rv(26215), 
                         this.m_Info.AppTitle, runningStill);
                     log.WarnFormat(msgTryAgain);
-                    UiThread.rs(this.lblStatus, () => this.lblStatus.Text = msgTryAgain);
+                    UiThread.Invoke(this.lblStatus, () => this.lblStatus.Text = msgTryAgain);
                 }
 
-                UiThread.rs(this.lblStatus, () =>
+                UiThread.Invoke(this.lblStatus, () =>
                     {
                         this.btnRetry.Visible = true;
                         this.btnAbort.Visible = true;
@@ -296,7 +296,7 @@ namespace LanmeRia.SelfUpdate
                     Thread.Sleep(250);
                 } while (!this.m_RetryCheck && !this.m_Abort);
                 // User clicked a button
-                UiThread.rs(this.lblStatus, () =>
+                UiThread.Invoke(this.lblStatus, () =>
                     { 
                         this.lblStatus.Text = ResourceStrings.rv(27919);
                         this.pbMain.Visible = true;
@@ -317,7 +317,7 @@ namespace LanmeRia.SelfUpdate
 
         private void btnAbort_Click(object sender, EventArgs e)
         {
-            UiThread.rs(this.lblStatus, () => MessageHelper.bps(ResourceStrings.rv(27944)));
+            UiThread.Invoke(this.lblStatus, () => MessageHelper.ShowInfo(ResourceStrings.rv(27944)));
             this.m_Abort = true;
             this.btnRetry.Visible = false;
             this.btnAbort.Visible = false;
@@ -329,7 +329,7 @@ namespace LanmeRia.SelfUpdate
             string pathToLanmeRia = Path.Combine(this.folderProgramFilesForApp, ResourceStrings.rv(26194));
             log.InfoFormat(ResourceStrings.rv(26476), pathToLanmeRia);
 
-            return FileHelper.bkd(pathToLanmeRia);
+            return FileHelper.DeleteFile(pathToLanmeRia);
         }
 
         private void CheckRunningProcesses(ref string runningStill)
@@ -358,13 +358,13 @@ namespace LanmeRia.SelfUpdate
                 pName = p.ProcessName;
                 log.InfoFormat(ResourceStrings.rv(26623), pName);
                 Thread.Sleep(25);
-                UiThread.rt(this.lblStatus, () => this.lblStatus.Text = string.Format(ResourceStrings.rv(38639), pName));
+                UiThread.BeginInvoke(this.lblStatus, () => this.lblStatus.Text = string.Format(ResourceStrings.rv(38639), pName));
                 foreach (var procName in m_Info.AppsToKill.Values)
                 {
-                    string sTestName = StringHelper.ale(procName, 4);
-                    if (StringHelper.alr(sTestName, pName))
+                    string sTestName = StringHelper.RemoveLast(procName, 4);
+                    if (StringHelper.EqualsIgnoreCase(sTestName, pName))
                     {
-                        if (!StringHelper.alo(runningStill, procName))
+                        if (!StringHelper.ContainsIgnoreCase(runningStill, procName))
                         {
                             if ((runningStill.Length > 0))
                             {
@@ -380,9 +380,9 @@ namespace LanmeRia.SelfUpdate
             }
             catch (Exception ex)
             {
-                if (StringHelper.alo(ex.Message, ResourceStrings.rv(26748)) ||
-                    StringHelper.alo(ex.Message, ResourceStrings.rv(26767)) ||
-                    StringHelper.alo(ex.Message, ResourceStrings.rv(26794)))
+                if (StringHelper.ContainsIgnoreCase(ex.Message, ResourceStrings.rv(26748)) ||
+                    StringHelper.ContainsIgnoreCase(ex.Message, ResourceStrings.rv(26767)) ||
+                    StringHelper.ContainsIgnoreCase(ex.Message, ResourceStrings.rv(26794)))
                 {
                     log.InfoFormat(ResourceStrings.rv(26833), pName, ex.Message);
                 }
@@ -414,7 +414,7 @@ namespace LanmeRia.SelfUpdate
                         total += bytesRead;
                         log.InfoFormat(ResourceStrings.rv(14004), total);
                         int bytesKB = total / 1024;
-                        UiThread.rs(this.lblStatus, () => this.lblStatus.Text = string.Format(ResourceStrings.rv(38672), bytesKB ));
+                        UiThread.Invoke(this.lblStatus, () => this.lblStatus.Text = string.Format(ResourceStrings.rv(38672), bytesKB ));
                         Thread.Sleep(25);
                     }
                 }
@@ -422,7 +422,7 @@ namespace LanmeRia.SelfUpdate
             catch (Exception ex)
             {
                 log.ErrorFormat(ResourceStrings.rv(14090), ex.ToString());
-                UiThread.rs(this.lblStatus, () => MessageBox.Show(String.Format(ResourceStrings.rv(38719), ex)));
+                UiThread.Invoke(this.lblStatus, () => MessageBox.Show(String.Format(ResourceStrings.rv(38719), ex)));
                 throw;
             }
         }
@@ -497,7 +497,7 @@ namespace LanmeRia.SelfUpdate
             }
             catch (Exception ex)
             {
-                UiThread.rs(this.lblStatus, () => MessageBox.Show(string.Format(ResourceStrings.rv(38570), ex)));
+                UiThread.Invoke(this.lblStatus, () => MessageBox.Show(string.Format(ResourceStrings.rv(38570), ex)));
                 log.ErrorFormat(ResourceStrings.rv(27077), ex.ToString());
             }
         }
