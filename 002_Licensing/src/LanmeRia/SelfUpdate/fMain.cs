@@ -45,7 +45,7 @@ namespace LanmeRia.SelfUpdate
             {
                 if (args.Length < 1)
                 {
-                    DialogResult dr = MessageBox.Show(ResourceStrings.rv(28202));
+                    MessageBox.Show(ResourceStrings.rv(28202));
                     this.bDoNotDownload = true;
                     return;
                 }
@@ -113,8 +113,7 @@ namespace LanmeRia.SelfUpdate
                 proc.StartInfo.UseShellExecute = true;
                 ProcessStartHelper.SetElevated(proc.StartInfo);
 
-                bool procStartSuccess;
-                procStartSuccess = proc.Start();
+                proc.Start();
 
                 DateTime dtStart = DateTime.Now;
                 do
@@ -155,8 +154,8 @@ namespace LanmeRia.SelfUpdate
             else
             {
                 log.InfoFormat(ResourceStrings.rv(25597));
-                Thread dowenloadThread = new Thread(new ParameterizedThreadStart(this.DownloadStuff));
-                dowenloadThread.Start();
+                Thread downloadThread = new Thread(new ParameterizedThreadStart(this.DownloadStuff));
+                downloadThread.Start();
             }
         }
 
@@ -217,8 +216,7 @@ namespace LanmeRia.SelfUpdate
                 {
 
                     string theTempFolder = Path.Combine(FileHelper.GetLocalAppDataFolder(), this.m_Info.ZipFolder);
-                    DirectoryInfo diTo;
-                    diTo = new DirectoryInfo(theTempFolder);
+                    DirectoryInfo diTo = new DirectoryInfo(theTempFolder);
                     FileInfo[] files = diTo.GetFiles();
                     foreach (FileInfo file in files)
                     {
@@ -312,7 +310,6 @@ namespace LanmeRia.SelfUpdate
             this.m_RetryCheck = true;
             this.btnRetry.Visible = false;
             this.btnAbort.Visible = false;
-            return;
         }
 
         private void btnAbort_Click(object sender, EventArgs e)
@@ -321,7 +318,6 @@ namespace LanmeRia.SelfUpdate
             this.m_Abort = true;
             this.btnRetry.Visible = false;
             this.btnAbort.Visible = false;
-            return;
         }
 
         private bool DeleteLanmeRia()
@@ -366,7 +362,7 @@ namespace LanmeRia.SelfUpdate
                     {
                         if (!StringHelper.ContainsIgnoreCase(runningStill, procName))
                         {
-                            if ((runningStill.Length > 0))
+                            if (runningStill.Length > 0)
                             {
                                 runningStill = runningStill + ResourceStrings.rv(26668);
                             }
@@ -438,7 +434,7 @@ namespace LanmeRia.SelfUpdate
                 {
                     sw.Write(ResourceStrings.rv(18580));
                 }
-                bool bRes2 = SafeDelete(fldr);
+                SafeDelete(fldr);
                 bRes = true;
             }
             catch (Exception ex)
