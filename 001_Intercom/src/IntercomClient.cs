@@ -25,7 +25,7 @@ namespace Intercom
         /// </summary>
         private const int WM_WTSSESSION_CHANGE = 0x02B1;
 
-        public IntercomClient(bool Visible)
+        public IntercomClient(bool visible)
         {
             // Default config, so mainModel is non-null even if CoreLoad below throws.
             this.mainModel = new MainConfig();
@@ -58,7 +58,7 @@ namespace Intercom
                 string startpath = string.Empty;
 
                 // Only a visible start passes a non-empty path to StartLogging.
-                if (Visible)
+                if (visible)
                 {
                     startpath = "Intercom";
                 }
@@ -73,7 +73,7 @@ namespace Intercom
                     mainModel.TraceLevel,
                     mainModel.LogLevel,
                     mainModel.LogMaxMB,
-                    (int)LogSettingsSource.GetDisableLogging(),
+                    LogSettingsSource.GetDisableLogging(),
                     startpath);
 
                 // Runs last so the listener starts with logging active; any earlier exception
