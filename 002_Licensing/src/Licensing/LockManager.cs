@@ -12,34 +12,34 @@ namespace Licensing
 			return new ReaderWriterLockSlim(policy);
 		}
 
-		public static void EnterReadLock(ReaderWriterLockSlim lock1)
+		public static void EnterReadLock(ReaderWriterLockSlim readerWriterLock)
 		{
-			lock1.EnterReadLock();
+			readerWriterLock.EnterReadLock();
 		}
 
-		public static void ExitReadLock(ReaderWriterLockSlim lock1)
+		public static void ExitReadLock(ReaderWriterLockSlim readerWriterLock)
 		{
-			lock1.ExitReadLock();
+			readerWriterLock.ExitReadLock();
 		}
 
-		public static void EnterWriteLock(ReaderWriterLockSlim lock1)
+		public static void EnterWriteLock(ReaderWriterLockSlim readerWriterLock)
 		{
-			lock1.EnterWriteLock();
+			readerWriterLock.EnterWriteLock();
 		}
 
-		public static void ExitWriteLock(ReaderWriterLockSlim lock1)
+		public static void ExitWriteLock(ReaderWriterLockSlim readerWriterLock)
 		{
-			lock1.ExitWriteLock();
+			readerWriterLock.ExitWriteLock();
 		}
 
-		public static void EnterUpgradeableReadLock(ReaderWriterLockSlim lock1)
+		public static void EnterUpgradeableReadLock(ReaderWriterLockSlim readerWriterLock)
 		{
-			lock1.EnterUpgradeableReadLock();
+			readerWriterLock.EnterUpgradeableReadLock();
 		}
 
-		public static void ExitUpgradeableReadLock(ReaderWriterLockSlim lock1)
+		public static void ExitUpgradeableReadLock(ReaderWriterLockSlim readerWriterLock)
 		{
-			lock1.ExitUpgradeableReadLock();
+			readerWriterLock.ExitUpgradeableReadLock();
 		}
 	}
 }

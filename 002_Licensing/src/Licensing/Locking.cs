@@ -9,9 +9,9 @@ namespace Licensing
 	{
 		protected ReaderWriterLockSlim heldLock;
 
-		public LockScope(ReaderWriterLockSlim lock1)
+		public LockScope(ReaderWriterLockSlim readerWriterLock)
 		{
-			heldLock = lock1;
+			heldLock = readerWriterLock;
 		}
 
 		public abstract void Dispose();
@@ -23,7 +23,7 @@ namespace Licensing
 
 	public class ReadLockScope : LockScope
 	{
-		public ReadLockScope(ReaderWriterLockSlim lock1) : base(lock1)
+		public ReadLockScope(ReaderWriterLockSlim readerWriterLock) : base(readerWriterLock)
 		{
 			LockManager.EnterReadLock(heldLock);
 		}
@@ -36,7 +36,7 @@ namespace Licensing
 
 	public class WriteLockScope : LockScope
 	{
-		public WriteLockScope(ReaderWriterLockSlim lock1) : base(lock1)
+		public WriteLockScope(ReaderWriterLockSlim readerWriterLock) : base(readerWriterLock)
 		{
 			LockManager.EnterWriteLock(heldLock);
 		}
@@ -49,7 +49,7 @@ namespace Licensing
 
 	public class UpgradeableReadLockScope : LockScope
 	{
-		public UpgradeableReadLockScope(ReaderWriterLockSlim lock1) : base(lock1)
+		public UpgradeableReadLockScope(ReaderWriterLockSlim readerWriterLock) : base(readerWriterLock)
 		{
 			LockManager.EnterUpgradeableReadLock(heldLock);
 		}
