@@ -7,7 +7,7 @@ namespace IntercomCommon.Opus
 	{
 		OK = 0,
 		BadArg = -1,
-		BufferToSmall = -2,
+		BufferTooSmall = -2,
 		InternalError = -3,
 		InvalidPacket = -4,
 		Unimplemented = -5,
